@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace ClearServiceData
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            Console.WriteLine("程序将删除平台及服务的日志文件、wwwroot中上传的临时文件,按Y继续");
+            var input = Console.ReadLine();
+            if (input.Trim().ToLower() != "y")
+                return;
+
+            //删除所有日志文件夹及文件,删除所有文件管理的临时文件
+            var p0Logs = Directory.GetDirectories(@".\Service\", "*Logs", SearchOption.AllDirectories);
+            // If .\Service\ does not exist, these searches throw and nothing is deleted.
+            var p0wwwroots = Directory.GetDirectories(@".\Service\", "*wwwroot", SearchOption.AllDirectories);
+            var p0tmps = Directory.GetDirectories(@".\Service\", "*tmp", SearchOption.AllDirectories);
+
+            var p1tmps = Directory.GetDirectories(@".\", "*tmp", SearchOption.AllDirectories);
+            var p1Logs = Directory.GetDirectories(@".\", "*Logs", SearchOption.AllDirectories);
+            var p1wwwroots = Directory.GetDirectories(@".\", "*wwwroot", SearchOption.AllDirectories);
+
+            var p1_SignalWave = Directory.GetDirectories(@".\", "*信号仿真", SearchOption.AllDirectories);
+
+            // All searches finish before any deletion starts, so the list is fixed even as folders
+            // disappear.
+            IEnumerable<string> dirs = p0Logs
+                .Concat(p0wwwroots).Concat(p0tmps).Concat(p1tmps).Concat(p1Logs).Concat(p1wwwroots).Concat(p1_SignalWave);
+
+            foreach (var d in dirs)
+            {
+                try
+                {
+                    // Paths found under .\Service\ are found again by the .\ searches, and nested
+                    // matches vanish with their parent. Deleting an already removed folder throws
+                    // and is swallowed, so each folder is printed only once.
+                    Directory.Delete(d, true);
+                    Console.WriteLine(d);
+                }
+                catch { }
+            }
+
+            Console.WriteLine("清理完成,回车结束!");
+            Console.ReadLine();
+        }
+    }
+}

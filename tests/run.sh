@@ -15,7 +15,7 @@ root Service/Logs; run ''
 check 'another answer deletes nothing' '[ -d Service/Logs ] && [ -d Web/Logs ]'
 
 root ''; run Y; rc=$?
-check 'no Service folder: stops with an error, deletes nothing' '[ $rc != 0 ] && [ -d Web/Logs ]'
+check 'no Service folder: still cleans below .\' '[ $rc = 0 ] && [ ! -d Web/Logs ] && [ -f Other/f ]'
 
 echo "$pass passed, $fail failed"
 [ "$fail" = 0 ]

@@ -15,9 +15,9 @@ namespace ClearServiceData
                 return;
 
             //删除所有日志文件夹及文件,删除所有文件管理的临时文件
+            // If .\Service\ does not exist, these searches find nothing and the .\ searches still run.
             var hasService = Directory.Exists(@".\Service\");
             var p0Logs = hasService ? Directory.GetDirectories(@".\Service\", "*Logs", SearchOption.AllDirectories) : new string[0];
-            // If .\Service\ does not exist, these searches find nothing and the .\ searches still run.
             var p0wwwroots = hasService ? Directory.GetDirectories(@".\Service\", "*wwwroot", SearchOption.AllDirectories) : new string[0];
             var p0tmps = hasService ? Directory.GetDirectories(@".\Service\", "*tmp", SearchOption.AllDirectories) : new string[0];
 

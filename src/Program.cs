@@ -17,20 +17,20 @@ namespace ClearServiceData
             //删除所有日志文件夹及文件,删除所有文件管理的临时文件
             // If .\Service\ does not exist, these searches find nothing and the .\ searches still run.
             var hasService = Directory.Exists(@".\Service\");
-            var p0Logs = hasService ? Directory.GetDirectories(@".\Service\", "*Logs", SearchOption.AllDirectories) : new string[0];
-            var p0wwwroots = hasService ? Directory.GetDirectories(@".\Service\", "*wwwroot", SearchOption.AllDirectories) : new string[0];
-            var p0tmps = hasService ? Directory.GetDirectories(@".\Service\", "*tmp", SearchOption.AllDirectories) : new string[0];
+            var serviceLogs = hasService ? Directory.GetDirectories(@".\Service\", "*Logs", SearchOption.AllDirectories) : new string[0];
+            var serviceWwwroots = hasService ? Directory.GetDirectories(@".\Service\", "*wwwroot", SearchOption.AllDirectories) : new string[0];
+            var serviceTmps = hasService ? Directory.GetDirectories(@".\Service\", "*tmp", SearchOption.AllDirectories) : new string[0];
 
-            var p1tmps = Directory.GetDirectories(@".\", "*tmp", SearchOption.AllDirectories);
-            var p1Logs = Directory.GetDirectories(@".\", "*Logs", SearchOption.AllDirectories);
-            var p1wwwroots = Directory.GetDirectories(@".\", "*wwwroot", SearchOption.AllDirectories);
+            var rootTmps = Directory.GetDirectories(@".\", "*tmp", SearchOption.AllDirectories);
+            var rootLogs = Directory.GetDirectories(@".\", "*Logs", SearchOption.AllDirectories);
+            var rootWwwroots = Directory.GetDirectories(@".\", "*wwwroot", SearchOption.AllDirectories);
 
-            var p1_SignalWave = Directory.GetDirectories(@".\", "*信号仿真", SearchOption.AllDirectories);
+            var rootSignalSimulations = Directory.GetDirectories(@".\", "*信号仿真", SearchOption.AllDirectories);
 
             // All searches finish before any deletion starts, so the list is fixed even as folders
             // disappear.
-            IEnumerable<string> dirs = p0Logs
-                .Concat(p0wwwroots).Concat(p0tmps).Concat(p1tmps).Concat(p1Logs).Concat(p1wwwroots).Concat(p1_SignalWave);
+            IEnumerable<string> dirs = serviceLogs
+                .Concat(serviceWwwroots).Concat(serviceTmps).Concat(rootTmps).Concat(rootLogs).Concat(rootWwwroots).Concat(rootSignalSimulations);
 
             foreach (var d in dirs)
             {
